@@ -32,7 +32,9 @@ namespace Test02
         [SetUp]
         public void Setup()
         {
-            driver = new OpenQA.Selenium.Chrome.ChromeDriver();
+            var options = new OpenQA.Selenium.Chrome.ChromeOptions();
+            options.AddArguments(TestContext.Parameters.Get("ChromeArguments", "").Split(',', StringSplitOptions.RemoveEmptyEntries));
+            driver = new OpenQA.Selenium.Chrome.ChromeDriver(options);
             driver.Manage().Window.Maximize();
         }
 
@@ -128,6 +130,18 @@ namespace Test02
             // with no placeholder entry; one added blank option would make the count 30.
             totaldays = Day.Options.Count();
             Assert.That(totaldays, Is.EqualTo(29));
+        }
+
+        [Test]
+        public void FindElementWithTimeout()
+        {
+            driver.Navigate().GoToUrl("https://aspnetcoredemo.azurewebsites.net/AJAX");
+            By days = By.XPath("//*[@id=\"tdDays\"]/select");
+            Assert.Throws<NoSuchElementException>(() => driver.FindElement(days, 0));
+            Assert.Throws<WebDriverTimeoutException>(() => driver.FindElement(days, 1));
+
+            new SelectElement(driver.FindElement(By.Id("Months"))).SelectByIndex(1);
+            Assert.That(driver.FindElement(days, 10).TagName, Is.EqualTo("select"));
         }
     }
 }
