@@ -59,9 +59,9 @@ namespace Test02
         public void TextBox()
         {
             driver.Navigate().GoToUrl("https://aspnetcoredemo.azurewebsites.net/AJAX");
-            IWebElement AjaxUerName = driver.FindElement(By.Id("User"));
-            AjaxUerName.Clear();
-            AjaxUerName.SendKeys("demo.user");
+            IWebElement AjaxUserName = driver.FindElement(By.Id("User"));
+            AjaxUserName.Clear();
+            AjaxUserName.SendKeys("demo.user");
         }
 
         [Test]
@@ -100,8 +100,8 @@ namespace Test02
             driver.Navigate().GoToUrl("https://aspnetcoredemo.azurewebsites.net/AJAX");
             System.Threading.Thread.Sleep(1000);
             IWebElement AjaxCountry = driver.FindElement(By.Id("Country"));
-            SelectElement countryIDropDownperator = new SelectElement(AjaxCountry);
-            countryIDropDownperator.SelectByText("China");
+            SelectElement countryDropDown = new SelectElement(AjaxCountry);
+            countryDropDown.SelectByText("China");
 
         }
 
